@@ -33,6 +33,9 @@ namespace Cylazo.Talvovel
             }
 
             Application.Run(new MainForm());
+
+            // What the window and the menus changed is kept for the next start.
+            Options.Instance.Save();
         }
     }
 }
