@@ -1003,6 +1003,10 @@ namespace Cylazo.Talvovel
             this.tableLayoutPanel1.Size = new System.Drawing.Size(958, 483);
             this.tableLayoutPanel1.TabIndex = 4;
             // 
+            // bindingSource1
+            // 
+            this.bindingSource1.DataSource = typeof(Cylazo.Database.Model.Language);
+            // 
             // languageGrid
             // 
             this.languageGrid.AllowUserToAddRows = false;

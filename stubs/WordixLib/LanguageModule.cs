@@ -1,5 +1,5 @@
 // Stand-in for the Wordix COM conjugation engine: one language module, read from a small data
-// file (wordix/<index>.txt under pathInfo), that computes verb forms from ending classes.
+// file (<index>.txt in the folder pathInfo, relative to the program), that computes verb forms from ending classes.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -53,7 +53,7 @@ namespace WordixLib
 
         public void Open(string pathInfo, int index)
         {
-            var root = Path.GetDirectoryName(typeof(LanguageModule).Assembly.Location);
+            var root = AppDomain.CurrentDomain.BaseDirectory;
             var file = Path.Combine(root, pathInfo.Replace('\\', Path.DirectorySeparatorChar), index + ".txt");
             EndingClass current = null;
             foreach (var line in File.ReadAllLines(file, Encoding.UTF8))
