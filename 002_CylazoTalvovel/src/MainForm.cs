@@ -450,6 +450,7 @@ namespace Cylazo.Talvovel
                         {
                             // Selecting the row fires languageGrid_SelectionChanged, which calls
                             // SetLanguage.
+                            languageGrid.ClearSelection();
                             languageGrid.Rows[index - 1].Selected = true;
                             languageGrid.FirstDisplayedScrollingRowIndex = index - 1;
                             break;
