@@ -14,7 +14,7 @@ namespace WordixLib
             GlobalFontSettings.FontResolver = new DejaVuFontResolver();
         }
 
-        /// <summary>Writes one page of forms a verb and returns the file's path.</summary>
+        /// <summary>Writes a page of forms for each verb and returns the file's path.</summary>
         public static string Write(LanguageModule language, IEnumerable<string> verbs, string title)
         {
             var document = new PdfDocument();
