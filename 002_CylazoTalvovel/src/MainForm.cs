@@ -126,13 +126,15 @@ namespace Cylazo.Talvovel
         /// </summary>
         private void Form1_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again whenever the handle is recreated; the start runs once.
+            Load -= Form1_Load;
             if (!splashWorker.IsBusy)
             {
                 _splashScreen.Show();
                 // The main form stays minimised and off the taskbar until
                 // splashWorker_RunWorkerCompleted restores it.
-                WindowState = FormWindowState.Minimized;
                 ShowInTaskbar = false;
+                WindowState = FormWindowState.Minimized;
                 splashWorker.RunWorkerAsync();
             }
 
@@ -217,6 +219,7 @@ namespace Cylazo.Talvovel
 
             // GridIndex keeps its saved value when DoWork found no matching row. It must still be
             // a valid row index for the grid as now filtered.
+            languageGrid.ClearSelection();
             languageGrid.Rows[Options.Instance.Settings.General.StartUp.GridIndex].Selected = true;
             languageGrid.FirstDisplayedScrollingRowIndex = Options.Instance.Settings.General.StartUp.GridIndex;
             SetLanguageUi((Language)languageGrid.Rows[Options.Instance.Settings.General.StartUp.GridIndex].DataBoundItem);

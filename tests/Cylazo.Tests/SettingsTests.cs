@@ -1,6 +1,10 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using Cylazo.Controls;
+using Cylazo.Conjugator;
+using Cylazo.Database.Model;
 using Cylazo.Resources;
 using Cylazo.Talvovel;
 using Xunit;
@@ -61,6 +65,9 @@ namespace Cylazo.Tests
             Call(form, "splitContainer1_SplitterMoving", null, new SplitterCancelEventArgs(0, 0, 250, 0));
             Call(form, "splitContainer2_SplitterMoving", null, new SplitterCancelEventArgs(0, 0, 0, 20));
             Options.Instance.Settings.General.StartUp.LanguageFilter = "Favorite = 1";
+            var grid = Get<DataGridView>(form, "languageGrid");
+            grid.ClearSelection();
+            grid.Rows[1].Selected = true;
             form.Close();
             Options.Instance.Save();
             Options.Instance.Settings = new Settings();
@@ -72,6 +79,10 @@ namespace Cylazo.Tests
             Assert.Equal(250, Get<SplitContainer>(again, "splitContainer1").SplitterDistance);
             Assert.Equal(39, Options.Instance.Settings.General.StartUp.TranslationSplitterLocation);
             Assert.True(((ToolStripMenuItem)Get<ToolStripMenuItem>(again, "menuShowLanguages").DropDownItems[1]).Checked);
+            Assert.Equal("German", ((Language)Assert.Single(Get<DataGridView>(again, "languageGrid").SelectedRows.Cast<DataGridViewRow>()).DataBoundItem).Name);
+            Assert.Equal("German", Wordix.Instance.Language.Name);
+            Assert.Equal("German", Get<Label>(Get<LanguageHeader>(again, "languageHeader1"), "labelName").Text);
+            Assert.Equal("Verb count: 7", Get<ToolStripStatusLabel>(again, "toolStripStatusLabelVerbCount").Text);
             again.Close();
         }
     }

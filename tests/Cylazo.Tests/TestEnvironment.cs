@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Cylazo.Resources;
 using Cylazo.Talvovel;
@@ -31,6 +31,15 @@ namespace Cylazo.Tests
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
             Environment.SetEnvironmentVariable("ProgramData", Path.Combine(Root, "data"));
+            // Mono hands late mouse messages to windows that an earlier test closed; any other
+            // exception a window raises fails the test that pumps its messages.
+            Application.ThreadException += (sender, e) =>
+            {
+                if (!(e.Exception is ObjectDisposedException))
+                {
+                    ExceptionDispatchInfo.Capture(e.Exception).Throw();
+                }
+            };
         }
 
         public static string Database
@@ -87,17 +96,21 @@ namespace Cylazo.Tests
         }
 
         /// <summary>
-        /// Opens the main window as Program.Main does once activated. Mono hangs when Form1_Load
-        /// hides a minimised window from the taskbar, so the splash work runs here directly.
+        /// Opens the main window as Program.Main does once activated: its Load shows the splash
+        /// and starts splashWorker; messages are pumped until the worker has closed the splash.
         /// </summary>
         public static MainForm OpenMainForm()
         {
             var form = new MainForm();
-            form.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "Form1_Load");
             form.Show();
-            Get<Form>(form, "_splashScreen").Show();
-            Call(form, "splashWorker_DoWork", null, new DoWorkEventArgs(null));
-            Call(form, "splashWorker_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(null, null, false));
+            var splash = Get<Form>(form, "_splashScreen");
+            var deadline = DateTime.Now.AddSeconds(60);
+            while (!splash.IsDisposed && DateTime.Now < deadline)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.True(splash.IsDisposed, "The splash screen did not close.");
             return form;
         }
 

@@ -19,7 +19,8 @@ namespace Cylazo.Conjugator
 
         /// <summary>
         /// A null comObject releases the language. Otherwise the object is created from its ProgID,
-        /// opened with pathInfo and index, and given the stylesheet that the options write.
+        /// opened with pathInfo and index, given the stylesheet that the options write, and
+        /// recorded in the start-up options.
         /// </summary>
         public void SetLanguage(string comObject, string pathInfo, int index)
         {
@@ -32,6 +33,12 @@ namespace Cylazo.Conjugator
             language.Open(pathInfo, index);
             language.StyleSheet = Options.Instance.CssFile;
             Language = language;
+
+            // Every language change passes here, so the next start opens the one set last.
+            StartupSettings startUp = Options.Instance.Settings.General.StartUp;
+            startUp.ComObject = comObject;
+            startUp.PathInfo = pathInfo;
+            startUp.Index = index;
         }
     }
 }
