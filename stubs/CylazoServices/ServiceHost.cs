@@ -37,28 +37,11 @@ namespace CylazoServices
             new Thread(Serve) { IsBackground = true }.Start();
         }
 
-        public void Stop()
-        {
-            _listener.Stop();
-        }
-
         private void Serve()
         {
             while (_listener.IsListening)
             {
-                HttpListenerContext context;
-                try
-                {
-                    context = _listener.GetContext();
-                }
-                catch (HttpListenerException)
-                {
-                    return;
-                }
-                catch (ObjectDisposedException)
-                {
-                    return;
-                }
+                var context = _listener.GetContext();
                 var path = context.Request.Url.AbsolutePath.Trim('/');
                 object answer;
                 if (path == "update")

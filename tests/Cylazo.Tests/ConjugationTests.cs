@@ -45,13 +45,6 @@ namespace Cylazo.Tests
             return Get<T>(_form, name);
         }
 
-        private void SelectLanguage(int row)
-        {
-            // As a click does: Mono keeps the old row selected when a row is set.
-            Field<DataGridView>("languageGrid").ClearSelection();
-            Field<DataGridView>("languageGrid").Rows[row].Selected = true;
-        }
-
         private System.Collections.Generic.List<string> Conjugate(string verb, DialogResult answer)
         {
             return Answer(answer, () => Call(_form, "Conjugate", verb));
@@ -61,7 +54,7 @@ namespace Cylazo.Tests
         public void SelectingLanguageFillsHeaderVerbCountAndPdfMenu()
         {
             Open();
-            SelectLanguage(1);
+            SelectLanguage(_form, 1);
 
             Assert.Equal("German", Wordix.Instance.Language.Name);
             Assert.Equal("German", Get<Label>(Field<LanguageHeader>("languageHeader1"), "labelName").Text);
@@ -74,7 +67,7 @@ namespace Cylazo.Tests
         public void VerbListShowsNativeSpellingAndClickConjugates()
         {
             Open();
-            SelectLanguage(1);
+            SelectLanguage(_form, 1);
             var list = Field<ListView>("listViewVerb");
             var rows = Enumerable.Range(0, 4).Select(i => new RetrieveVirtualItemEventArgs(i)).ToList();
             rows.ForEach(row => Call(_form, "listViewVerb_RetrieveVirtualItem", list, row));

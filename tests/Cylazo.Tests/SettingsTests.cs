@@ -65,9 +65,7 @@ namespace Cylazo.Tests
             Call(form, "splitContainer1_SplitterMoving", null, new SplitterCancelEventArgs(0, 0, 250, 0));
             Call(form, "splitContainer2_SplitterMoving", null, new SplitterCancelEventArgs(0, 0, 0, 20));
             Options.Instance.Settings.General.StartUp.LanguageFilter = "Favorite = 1";
-            var grid = Get<DataGridView>(form, "languageGrid");
-            grid.ClearSelection();
-            grid.Rows[1].Selected = true;
+            SelectLanguage(form, 1);
             form.Close();
             Options.Instance.Save();
             Options.Instance.Settings = new Settings();

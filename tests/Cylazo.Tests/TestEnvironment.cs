@@ -114,6 +114,17 @@ namespace Cylazo.Tests
             return form;
         }
 
+        /// <summary>
+        /// Selects a row of the language grid as a click does: Mono keeps the old row selected
+        /// when a row is set.
+        /// </summary>
+        public static void SelectLanguage(MainForm form, int row)
+        {
+            var grid = Get<DataGridView>(form, "languageGrid");
+            grid.ClearSelection();
+            grid.Rows[row].Selected = true;
+        }
+
         public static T Get<T>(object target, string field)
         {
             return (T)target.GetType().GetField(field, Private).GetValue(target);
