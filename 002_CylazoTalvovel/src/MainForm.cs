@@ -213,9 +213,9 @@ namespace Cylazo.Talvovel
         private void splashWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             _splashScreen.Close();
-            ShowInTaskbar = true;
-
             WindowState = Options.Instance.Settings.General.StartUp.FormWindowState;
+
+            ShowInTaskbar = true;
 
             // GridIndex keeps its saved value when DoWork found no matching row. It must still be
             // a valid row index for the grid as now filtered.

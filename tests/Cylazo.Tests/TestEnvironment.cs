@@ -111,6 +111,9 @@ namespace Cylazo.Tests
                 System.Threading.Thread.Sleep(10);
             }
             Assert.True(splash.IsDisposed, "The splash screen did not close.");
+            // A window whose handle was recreated while minimised stays uncreated under Mono, and
+            // the tab pages it has not shown yet never get a handle.
+            Assert.True(form.Created, "The main window was left uncreated.");
             return form;
         }
 
