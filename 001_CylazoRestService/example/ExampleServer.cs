@@ -47,7 +47,7 @@ namespace Cylazo.RestService.Example
                         break;
                     case "/page":
                         var identity = (HttpListenerBasicIdentity)context.User.Identity;
-                        text = string.Format("<html>Welcome {0}</html>", identity.Name);
+                        text = string.Format("<html>Welcome {0} – ¡Bienvenido!</html>", identity.Name);
                         break;
                     case "/slow":
                         Thread.Sleep(2000);

@@ -35,9 +35,9 @@ namespace Cylazo.RestService
             //NEW: Create a request.
             WebRequest request = WebRequest.Create(url);
             //NEW: Get the response.
-            WebResponse response = request.GetResponse();
-            Stream stream = response.GetResponseStream();
-            MemoryStream ms = new MemoryStream();
+            using WebResponse response = request.GetResponse();
+            using Stream stream = response.GetResponseStream();
+            using MemoryStream ms = new MemoryStream();
             int bytes = 0;
             do
             {
@@ -47,7 +47,7 @@ namespace Cylazo.RestService
             } while (bytes != 0);
 
             fileContent = ms.ToArray();
-            FileStream fs = new FileStream(toLocalPath, FileMode.Create, FileAccess.ReadWrite);
+            using FileStream fs = new FileStream(toLocalPath, FileMode.Create, FileAccess.ReadWrite);
             fs.Write(fileContent, 0, fileContent.Length);
             fs.Close();
             ms.Close();
@@ -69,11 +69,10 @@ namespace Cylazo.RestService
             httpRequest.PreAuthenticate = true;
             httpRequest.Credentials = credentialCache;
 
-            WebResponse webResponse = request.GetResponse();
-            Stream stream = webResponse.GetResponseStream();
-            // Encoding.Default is the machine's ANSI code page, not the charset the server
-            // declares.
-            StreamReader reader = new StreamReader(stream, Encoding.Default);
+            using WebResponse webResponse = request.GetResponse();
+            using Stream stream = webResponse.GetResponseStream();
+            // The page is read as UTF-8, as CallRestService reads its answers.
+            using StreamReader reader = new StreamReader(stream, Encoding.UTF8);
             string textContent = reader.ReadToEnd();
             stream.Close();
             webResponse.Close();

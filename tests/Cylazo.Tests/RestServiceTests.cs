@@ -32,7 +32,7 @@ namespace Cylazo.Tests
                 "GET:  GET X-Client=example body=",
                 "POST: POST X-Client=example body={\"verb\":\"parler\"}",
                 "DownloadFile: file contents",
-                "Basic authentication: <html>Welcome user</html>"
+                "Basic authentication: <html>Welcome user – ¡Bienvenido!</html>"
             }, output.ToString().Trim().Split(new[] { Environment.NewLine }, StringSplitOptions.None));
         }
 
