@@ -182,10 +182,11 @@ namespace Cylazo.Talvovel
                     bindingSource1.DataSource = mylanguages;
 
                     var index = -1;
+                    Options.Instance.Settings.General.StartUp.GridIndex = -1;
                     foreach (Language newLanguage in mylanguages)
                     {
                         index++;
-                        // GridIndex is updated only on a match; otherwise the saved value stays.
+                        // GridIndex is set only on a match; otherwise it stays -1.
                         if (newLanguage.ComobjectName.Equals(startupSettings.ComObject) && newLanguage.ComIndex == startupSettings.Index)
                         {
                             if (string.IsNullOrEmpty(newLanguage.ComString) || newLanguage.ComString.Equals(startupSettings.PathInfo))
@@ -217,12 +218,15 @@ namespace Cylazo.Talvovel
 
             ShowInTaskbar = true;
 
-            // GridIndex keeps its saved value when DoWork found no matching row. It must still be
-            // a valid row index for the grid as now filtered.
+            // GridIndex is -1 when DoWork found no row of the saved language, and the grid is
+            // empty when DoWork failed; no row is selected then.
             languageGrid.ClearSelection();
-            languageGrid.Rows[Options.Instance.Settings.General.StartUp.GridIndex].Selected = true;
-            languageGrid.FirstDisplayedScrollingRowIndex = Options.Instance.Settings.General.StartUp.GridIndex;
-            SetLanguageUi((Language)languageGrid.Rows[Options.Instance.Settings.General.StartUp.GridIndex].DataBoundItem);
+            if (Options.Instance.Settings.General.StartUp.GridIndex >= 0 && Options.Instance.Settings.General.StartUp.GridIndex < languageGrid.Rows.Count)
+            {
+                languageGrid.Rows[Options.Instance.Settings.General.StartUp.GridIndex].Selected = true;
+                languageGrid.FirstDisplayedScrollingRowIndex = Options.Instance.Settings.General.StartUp.GridIndex;
+                SetLanguageUi((Language)languageGrid.Rows[Options.Instance.Settings.General.StartUp.GridIndex].DataBoundItem);
+            }
 
             translationList1.Visible = Options.Instance.Settings.Translation.TranslateWhenTyping;
 
@@ -1553,6 +1557,11 @@ namespace Cylazo.Talvovel
                 {
                     inflectedForm = verbEdit.Text;
                     Wordix.Instance.Language.Morphology.InflectedWord = inflectedForm;
+                    // The guesses of the last run are disposed, which releases their handles.
+                    foreach (Control control in morphologyPanel.Controls.Cast<Control>().ToList())
+                    {
+                        control.Dispose();
+                    }
                     morphologyPanel.Controls.Clear();
                 }
             ));

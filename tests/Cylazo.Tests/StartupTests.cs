@@ -47,6 +47,15 @@ namespace Cylazo.Tests
             Assert.Equal("Spanish", ((Cylazo.Database.Model.Language)grid.SelectedRows[0].DataBoundItem).Name);
             Assert.Equal("Language count: 3", Get<ToolStripStatusLabel>(form, "toolStripStatusLanguageCount").Text);
             form.Close();
+
+            // The saved language is no longer a favourite and its row index is past the list.
+            new Cylazo.Database.Repository.LanguageRepository().SetFavorite(new Cylazo.Database.Model.Language { Id = 1, Favorite = true });
+            Options.Instance.Settings.General.CheckForUpdates = false;
+            form = OpenMainForm();
+            grid = Get<DataGridView>(form, "languageGrid");
+            Assert.Equal("Language count: 1", Get<ToolStripStatusLabel>(form, "toolStripStatusLanguageCount").Text);
+            Assert.Empty(grid.SelectedRows);
+            form.Close();
         }
 
         [Fact]
