@@ -9,7 +9,7 @@ export ProgramData="${ProgramData:-$HOME/.local/share/ProgramData}"
 DB="$ProgramData/Talvovel/db/cylazo.db3"
 if [ ! -f "$DB" ]; then
     mkdir -p "$(dirname "$DB")"
-    sqlite3 "$DB" < 002_CylazoTalvovel/db/cylazo.sql
+    sqlite3 "$DB" < Cylazo.Talvovel/db/cylazo.sql
 fi
 PORT="${CYLAZO_PORT:-8731}"
 mono stubs/CylazoServices/bin/Release/net48/CylazoServices.exe "$PORT" "${CYLAZO_LATEST:-10.0.0.0}" "http://www.conjugator.example/download" &
@@ -23,4 +23,4 @@ else
     mkdir -p "$(dirname "$OPTIONS")"
     echo "<?xml version=\"1.0\"?><Settings><General><ServiceUrl>$URL</ServiceUrl></General></Settings>" > "$OPTIONS"
 fi
-MONO_IOMAP=all mono 002_CylazoTalvovel/bin/Release/net48/Talvovel.exe
+MONO_IOMAP=all mono Cylazo.Talvovel/bin/Release/net48/Talvovel.exe
