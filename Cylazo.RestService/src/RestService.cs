@@ -27,14 +27,13 @@ namespace Cylazo.RestService
 
         public void DownloadFile(string url, string toLocalPath)
         {
-            byte[] fileContent = null;
             // The whole body is buffered in memory before the file is written, so a failed
             // download leaves no file; FileMode.Create overwrites an existing one.
-            byte[] readBuffer = new byte[4097];
+            byte[] readBuffer = new byte[4096];
             
-            //NEW: Create a request.
+            // Create a request.
             WebRequest request = WebRequest.Create(url);
-            //NEW: Get the response.
+            // Get the response.
             using WebResponse response = request.GetResponse();
             using Stream stream = response.GetResponseStream();
             using MemoryStream ms = new MemoryStream();
@@ -46,7 +45,7 @@ namespace Cylazo.RestService
                 ms.Write(readBuffer, 0, bytes);
             } while (bytes != 0);
 
-            fileContent = ms.ToArray();
+            byte[] fileContent = ms.ToArray();
             using FileStream fs = new FileStream(toLocalPath, FileMode.Create, FileAccess.ReadWrite);
             fs.Write(fileContent, 0, fileContent.Length);
             fs.Close();
@@ -59,15 +58,14 @@ namespace Cylazo.RestService
         public string LoadHttpPageWithBasicAuthentication(string url, string username, string password)
         {
             Uri uri = new Uri(url);
-            WebRequest request = System.Net.WebRequest.Create(uri);
-            HttpWebRequest httpRequest = (HttpWebRequest)request;
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(uri);
             NetworkCredential networkCredential = new NetworkCredential(username, password);
             CredentialCache credentialCache = new CredentialCache();
             // The credentials apply only to this exact URI with the Basic scheme; PreAuthenticate
             // sends them on the first request.
             credentialCache.Add(uri, "Basic", networkCredential);
-            httpRequest.PreAuthenticate = true;
-            httpRequest.Credentials = credentialCache;
+            request.PreAuthenticate = true;
+            request.Credentials = credentialCache;
 
             using WebResponse webResponse = request.GetResponse();
             using Stream stream = webResponse.GetResponseStream();
