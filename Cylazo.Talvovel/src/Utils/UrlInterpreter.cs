@@ -22,16 +22,14 @@ namespace Cylazo.Talvovel.Utils
 
         public UrlInterpreter(Uri uri)
         {
-            var uri2 = new Uri(Wordix.Instance.Language.VerbInfoFile);
-            _verbTable = uri2.AbsolutePath;
+            _verbTable = new Uri(Wordix.Instance.Language.VerbInfoFile).AbsolutePath;
 
             var idx = _verbTable.LastIndexOf('/');
             
-            string url = uri.AbsolutePath;
-            _url = url;
+            _url = uri.AbsolutePath;
             // The path is cut at the same offset as the last slash in the verb table path, so the
             // two paths are taken to share a prefix.
-            _info = uri.LocalPath.Equals("blank")?"" : url.Substring(idx + 1, url.Length - idx - 1);
+            _info = uri.LocalPath.Equals("blank")?"" : _url.Substring(idx + 1, _url.Length - idx - 1);
         }
 
         public UrlInfo GetUrlInfo()
@@ -51,10 +49,10 @@ namespace Cylazo.Talvovel.Utils
             // slash.
             if (_info.StartsWith(@"t/"))
             {
-                var tmp = _info.Substring(2, _info.Length - 2);
-                var i = tmp.IndexOf('/');
-                var newSilCode = tmp.Substring(0, i);
-                urlInfo.Verb = tmp.Substring(i + 1, tmp.Length - i - 1);
+                var codeAndVerb = _info.Substring(2, _info.Length - 2);
+                var i = codeAndVerb.IndexOf('/');
+                var newSilCode = codeAndVerb.Substring(0, i);
+                urlInfo.Verb = codeAndVerb.Substring(i + 1, codeAndVerb.Length - i - 1);
                 
                 var languageRepository = new  LanguageRepository();
                 // When several languages share a code, the one with the most words is picked; no
