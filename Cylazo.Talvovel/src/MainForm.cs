@@ -1605,8 +1605,7 @@ namespace Cylazo.Talvovel
         private void verbItem_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Tag holds the verb name to conjugate.
-            var verb = ((LinkLabel) sender).Tag;
-            Conjugate((string)verb);
+            Conjugate((string)((LinkLabel)sender).Tag);
         }
 
         private void translationWorker_DoWork(object sender, DoWorkEventArgs e)
